@@ -32,7 +32,7 @@ public static class Program
 				for (int frames = (int)Math.Round(number / 0.02f); frames > 0 && !Engine.Quitting; frames--)
 					Engine.Frame();
 				return true;
-			case "press" when Enum.TryParse(argument, out KeyCode key):
+			case "press" when Enum.TryParse(argument, out KeyCode key) && Enum.IsDefined(key):
 				Engine.Keys.Add(key);
 				Engine.Frame();
 				return true;
