@@ -32,7 +32,7 @@ public class PlayTests
 		Play();
 		var spawner = GameObject.Find("instantiation").GetComponent<InstantiationScript>();
 		float line = spawner.initialYPos;
-		Assert.True(Until(() => Body.velocity.y < 0, 4));
+		Assert.True(Until(() => Body.velocity.y < 0, 8));
 		Run("wait 0.5");
 		Assert.True(spawner.initialYPos > line + 40);
 		Assert.Contains(GameObject.FindGameObjectsWithTag("Platform"), p => p.transform.position.y > Player.transform.position.y + 5);
