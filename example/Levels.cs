@@ -224,12 +224,11 @@ public static class Levels
 		return sprite;
 	}
 
-	static BoxCollider2D Box(GameObject on, float width, float height, bool isTrigger)
+	static void Box(GameObject on, float width, float height, bool isTrigger)
 	{
 		var box = on.AddComponent<BoxCollider2D>();
 		box.size = new Vector2(width, height);
 		box.isTrigger = isTrigger;
-		return box;
 	}
 
 	static void Pool<T>(GameObject prefab, int amount) where T : MonoBehaviour, new()
