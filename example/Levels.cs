@@ -145,10 +145,11 @@ public static class Levels
 		background.referenceTarget = player.transform;
 		background.bgCloud = Sprite("cloud", 0, 3);
 		background.bgMountain = Sprite("mountain", 0, -3);
-		GameObject store = Make("bgObjectsStorage", 50, 50);
+		// The planets start out of their camera's view and cross it to the mirror of their start.
+		GameObject store = Make("bgObjectsStorage", 0, 50);
 		var planets = store.AddComponent<EnablingBGObjects>();
-		planets.smallplanet1 = Planet("smallPlanet1", 1.5f, 1, store.transform, true);
-		planets.smallPlanet2 = Planet("smallPlanet2", -1.5f, -1, store.transform, false);
+		planets.smallplanet1 = Planet("smallPlanet1", 3, 1, store.transform, true);
+		planets.smallPlanet2 = Planet("smallPlanet2", -3, -1, store.transform, false);
 		planets.secondCamera = Make("secondCamera", 0, 0, store.transform);
 		planets.secondCamera.AddComponent<Camera>().orthographicSize = 3.6f;
 		planets.secondCamera.SetActive(false);

@@ -27,9 +27,10 @@ public class MovingBackgroundObjects : MonoBehaviour {
 	} else if (moveUp) {
 			transform.Translate ( transform.up * speed * Time.deltaTime);
 	}
-		if (transform.position.x >= -tempPos.x || transform.position.x <= -tempPos.x){
-				// Once off-screen, the object returns to its start, asks EnablingBGObjects for the
-				// next pick, and deactivates itself until enabled again.
+		// The object must first reach the mirror of its start on the side it moves to.
+		if ((moveRight && transform.position.x >= -tempPos.x) || (moveLeft && transform.position.x <= -tempPos.x)){
+				// Once off-screen there, the object returns to its start, asks EnablingBGObjects for
+				// the next pick, and deactivates itself until enabled again.
 				if (!renderer.isVisible){
 				transform.position=tempPos;
 				EnablingBGObjects.getNextRandomValue=true;

@@ -79,6 +79,7 @@ public class PauseTests
 		Player.transform.position = new Vector3(0, 400);
 		Assert.True(Until(() => Shows("bgObjectsStorage"), 1));
 		var turns = new List<string>();
+		var seen = new HashSet<int>();
 		for (int frame = 0; frame < 600; frame++)
 		{
 			Engine.Frame();
@@ -86,10 +87,14 @@ public class PauseTests
 			if (planet != null && (turns.Count == 0 || turns[^1] != planet.name))
 			{
 				turns.Add(planet.name);
-				Assert.Equal(planet.name == "smallPlanet1" ? 51.5f : 48.5f, planet.transform.position.x, 1);
+				Assert.Equal(planet.name == "smallPlanet1" ? 3 : -3, planet.transform.position.x, 1);
 			}
+			// A planet that starts out of view crosses it before it resets.
+			if (planet != null && planet.renderer.isVisible)
+				seen.Add(turns.Count);
 		}
 		Assert.True(turns.Count >= 4);
+		Assert.True(seen.Count >= turns.Count - 1);
 		Assert.InRange(GameObject.Find("bgImage").transform.position.y, 378.95f, 379);
 	}
 
