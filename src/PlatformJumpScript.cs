@@ -78,7 +78,7 @@ public class PlatformJumpScript : MonoBehaviour {
 			// Bounce only while falling, so rising through a breakable platform does not break it.
 			if (rigidbody2D.velocity.y < 0)
 			{
-				if (!Spring1PowerUp || !RocketPowerUp)
+				if (!Spring1PowerUp && !RocketPowerUp)
 				{
 					
 					col = Physics2D.OverlapCircle(groundCheck.position, groundRadius, breakablePlatform);
