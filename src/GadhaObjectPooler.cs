@@ -36,10 +36,10 @@ public class GadhaObjectPooler : MonoBehaviour
 				return pooledObjects[i];
 			}
 		}
-		// Grown instances are not placed under parent.
 		if(willGrow)
 		{
 			GameObject tempObject = (GameObject)Instantiate(pooledObject);
+			tempObject.transform.parent = parent;
 			pooledObjects.Add(tempObject);
 			return tempObject;
 		}

@@ -36,10 +36,10 @@ public class LadduObjectPooler : MonoBehaviour
 				return pooledObjects[i];
 			}
 		}
-		// Extra instances made here are not placed under parent.
 		if(willGrow)
 		{
 			GameObject tempObject = (GameObject)Instantiate(pooledObject);
+			tempObject.transform.parent = parent;
 			pooledObjects.Add(tempObject);
 			return tempObject;
 		}

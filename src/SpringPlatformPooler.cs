@@ -46,6 +46,7 @@ public class SpringPlatformPooler : MonoBehaviour {
 		if (willGrow) {
 			
 			GameObject go = (GameObject) Instantiate(pooledObject);
+			go.transform.parent = parent;
 			pooledObjects.Add(go);
 			return go;
 		}
