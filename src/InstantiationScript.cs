@@ -162,7 +162,7 @@ public class InstantiationScript : MonoBehaviour
 				maxY1 = maxY;
 				// Gaps widen by 0.15 per step. From the Start values, maxY reaches 2 after nine
 				// steps, and these mixed counts are reapplied on each step until maxY passes 2.25.
-				if(maxY<2.25f)
+				if(maxY<maxDeltaDistance)
 				{
 					changeMinAndMaxY(0.15f); 
 					// Counts become normal 2 to 14, moving 1 to 7, and breakable 0 to 2.
@@ -178,7 +178,7 @@ public class InstantiationScript : MonoBehaviour
 					
 					
 				}
-				else if(maxY>=2.25f)
+				else if(maxY>=maxDeltaDistance)
 				{
 					// Past the spacing cap, the gap is fixed at 2.38 and each step picks one of
 					// four layouts. Cases 3 and 4 give no normal platforms.
