@@ -11,7 +11,7 @@ public class NewCameraFollow : MonoBehaviour
 	/// <summary>
 	/// SmoothDamp's velocity state; it must persist between frames for the damping to work.
 	/// </summary>
-	Vector3 tempVec = new Vector3(0,-1,0);
+	Vector3 velocity = new Vector3(0,-1,0);
 	public float diffHeight;
 	public float minDeltaHeight;
 
@@ -33,14 +33,14 @@ public class NewCameraFollow : MonoBehaviour
 		if(diffHeight >= maxDeltaHeight)
 		{
 			tempCameraPos.y += deltaHeight;
-			transform.position = Vector3.SmoothDamp(transform.position,tempCameraPos, ref tempVec, 0.1275f);
+			transform.position = Vector3.SmoothDamp(transform.position,tempCameraPos, ref velocity, 0.1275f);
 		}
 		// While falling, the target is re-based on the player each frame, so the camera trails the
 		// fall.
 		if(moveCam)
 		{
 			tempCameraPos.y += deltaHeight;
-			transform.position = Vector3.SmoothDamp(transform.position,tempCameraPos, ref tempVec, 0.125f);
+			transform.position = Vector3.SmoothDamp(transform.position,tempCameraPos, ref velocity, 0.125f);
 		}
 	}
 }
